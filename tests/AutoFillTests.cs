@@ -19,42 +19,42 @@ public class AutoFillTests
 
     static ResultValue Run(IMatrixAutoFill plugin, params SourceValue[] rows) => plugin.MakeValue(new List<SourceValue>(rows), 1);
 
+    // A job's result is also one of the values the plug-in says it can give.
+    static ResultValue RunJob(IMatrixAutoFill plugin, params SourceValue[] rows)
+    {
+        var result = Run(plugin, rows);
+        Assert.Contains(result.Value, plugin.NeedValues);
+        return result;
+    }
+
     // One test a job.
 
     [Fact]
     public void BMinusFailsOnATestChannelThatIsNotNegative()
     {
-        var plugin = new BMinus();
-        var result = Run(plugin, Row("Mix1", "FAM", T.Over), Row("Mix1", "HEX", T.Positive, vko: true));
-        Assert.Contains(result.Value, plugin.NeedValues);
-        Check(result, "Failure", C.NotFullCorrect, "B- failure", "Сбой B-");
+        Check(RunJob(new BMinus(), Row("Mix1", "FAM", T.Over), Row("Mix1", "HEX", T.Positive, vko: true)),
+            "Failure", C.NotFullCorrect, "B- failure", "Сбой B-");
     }
 
     [Fact]
     public void KMinusFailsOnAPositiveReading()
     {
-        var plugin = new KMinus();
-        var result = Run(plugin, Row("Mix1", "FAM", T.Negative), Row("Mix1", "HEX", T.Positive));
-        Assert.Contains(result.Value, plugin.NeedValues);
-        Check(result, "Failure", C.Error, "K- failure", "Сбой K-");
+        Check(RunJob(new KMinus(), Row("Mix1", "FAM", T.Negative), Row("Mix1", "HEX", T.Positive)),
+            "Failure", C.Error, "K- failure", "Сбой K-");
     }
 
     [Fact]
     public void KPlusFailsOnAReadingThatIsNotPositive()
     {
-        var plugin = new KPlus();
-        var result = Run(plugin, Row("Mix1", "FAM", T.Positive), Row("Mix1", "HEX", T.Over));
-        Assert.Contains(result.Value, plugin.NeedValues);
-        Check(result, "Failure", C.Warning, "K+ failure", "Сбой K+");
+        Check(RunJob(new KPlus(), Row("Mix1", "FAM", T.Positive), Row("Mix1", "HEX", T.Over)),
+            "Failure", C.Warning, "K+ failure", "Сбой K+");
     }
 
     [Fact]
     public void SampleIsPositiveWhenItsTestRowIsOver()
     {
-        var plugin = new Sample();
-        var result = Run(plugin, Row("Mix1", "FAM", T.Over), Row("Mix1", "HEX", T.Over, vko: true, idTest: 2));
-        Assert.Contains(result.Value, plugin.NeedValues);
-        Check(result, "Positive", C.Accepted);
+        Check(RunJob(new Sample(), Row("Mix1", "FAM", T.Over), Row("Mix1", "HEX", T.Over, vko: true, idTest: 2)),
+            "Positive", C.Accepted);
     }
 
     // The rules those results rest on.
