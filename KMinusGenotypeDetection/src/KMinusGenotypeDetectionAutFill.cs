@@ -37,26 +37,26 @@ namespace KMinusGenotypeDetection
         {
             string val = E_ValueOk;
             var correctnessType = E_ResultCorrectnessType.Correct;
-            string warningMessage = "";
-            string warningMessageRU = "";
+            string message = "";
+            string messageRu = "";
 
-            foreach (var e in sourceValues)
+            foreach (var sourceValue in sourceValues)
             {
                 // Readings with no mix name, no channel name or no value are skipped, so an empty
                 // list yields "Ok".
-                if (!String.IsNullOrEmpty(e.MixName) && !String.IsNullOrEmpty(e.ChannelName) && e.Value != null)
-                    if (e.Value.Value == ThreasholdResultValue.Positive)
+                if (!String.IsNullOrEmpty(sourceValue.MixName) && !String.IsNullOrEmpty(sourceValue.ChannelName) && sourceValue.Value != null)
+                    if (sourceValue.Value.Value == ThreasholdResultValue.Positive)
                     {
                         // One positive reading is enough; the loop stops at the first.
                         val = E_ValueFail;
                         correctnessType = E_ResultCorrectnessType.Error;
-                        warningMessage = "K- failure";
-                        warningMessageRU = "Сбой K-";
+                        message = "K- failure";
+                        messageRu = "Сбой K-";
                         break;
                     }
             }
 
-            return new ResultValue(val, null, correctnessType, warningMessage, warningMessageRU);
+            return new ResultValue(val, null, correctnessType, message, messageRu);
         }
     }
 }

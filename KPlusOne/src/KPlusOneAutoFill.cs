@@ -44,7 +44,7 @@ namespace KPlusOne
             string result = E_ValueOk;
             string message = "";
             string messageRus = "";
-            E_ResultCorrectnessType WarningType = E_ResultCorrectnessType.OK;
+            E_ResultCorrectnessType correctnessType = E_ResultCorrectnessType.OK;
 
             // Fails only on a reading that has a mix name, a channel name and a value, where that
             // value is not Positive. Entries missing any of these are skipped, so an empty list or
@@ -54,7 +54,7 @@ namespace KPlusOne
                     (item.Value.Value != ThreasholdResultValue.Positive))
                 {
                     result = E_ValueFail;
-                    WarningType = E_ResultCorrectnessType.Warning;
+                    correctnessType = E_ResultCorrectnessType.Warning;
                     message = "K+ failure";
                     messageRus = "Сбой K+";
                     // The first non-positive reading settles the result, so later readings are not
@@ -62,7 +62,7 @@ namespace KPlusOne
                     break;
                 }
 
-            return new ResultValue(result, null, WarningType, message, messageRus);
+            return new ResultValue(result, null, correctnessType, message, messageRus);
         }
 
         #endregion

@@ -38,8 +38,8 @@ namespace SampleGenotypeDetection
         {
             string matrixValue = "";
             string message = "";
-            string comment = "";
-            E_ResultCorrectnessType needExpert = E_ResultCorrectnessType.Accepted;
+            string messageRu = "";
+            E_ResultCorrectnessType correctnessType = E_ResultCorrectnessType.Accepted;
             foreach (SourceValue sourceValue in sourceValues)
             {
                 if (!string.IsNullOrEmpty(sourceValue.MixName) && !string.IsNullOrEmpty(sourceValue.ChannelName) && sourceValue.Value != null)
@@ -57,13 +57,13 @@ namespace SampleGenotypeDetection
                     if (sourceValue.IsVKO)
                         if (sourceValue.Value.Value != ThreasholdResultValue.Over)
                         {
-                            needExpert = E_ResultCorrectnessType.Checking;
+                            correctnessType = E_ResultCorrectnessType.Checking;
                             message = "VKO failure";
-                            comment = "Сбой ВКО";
+                            messageRu = "Сбой ВКО";
                         }
                 }
             }
-            return new ResultValue(matrixValue, null, needExpert, message, comment);
+            return new ResultValue(matrixValue, null, correctnessType, message, messageRu);
         }
     }
 }
